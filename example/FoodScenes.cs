@@ -1,0 +1,109 @@
+// The six cooking scenes, laid out in world units around the middle of the screen. What the player drags
+// has a box collider, and so has what it is dropped onto; things come in from off the screen.
+using UnityEngine;
+
+static partial class Scenes
+{
+    // The objects all six scenes share: sounds, particles, the bell, next, the score and Back.
+    static T Food<T>() where T : MonoBehaviour, new()
+    {
+        var game = Obj(typeof(T).Name);
+        Sounds("item", "show", "hide", "task4", "task5");
+        for (int i = 1; i <= 14; i++) Sounds("random" + i);
+        for (int i = 1; i <= 10; i++) Sounds("v" + i);
+        Particles("taskcomplt");
+        Particles("sceneend");
+        Particles("subpar");
+        Button("BellParent", game, "endscene", 0, 0, 8);
+        Button("next", game, "OnClickNext", 0, 13, -1.14f);
+        Obj("mid");
+        Score(-7, 4.2f);
+        Button("Back", game, "Back", 0, -8, 4.2f);
+        return game.AddComponent<T>();
+    }
+
+    // A row of buttons NAME1 to NAMEn sending message with their number, off and shrunk until the script brings them.
+    static GameObject Grid(string name, int count, GameObject target, string message, string row = "Grid", float y = -5)
+    {
+        var grid = Obj(row, 0, y);
+        for (int i = 1; i <= count; i++)
+            Button(name + i, target, message, i, ButtonX(i, count), 0, grid, false).transform.localScale = new Vector3(0, 0, 1);
+        return grid;
+    }
+
+    static float ButtonX(int i, int count) => 1.6f * i - 0.8f * (count + 1);
+
+    static GameObject Layer()
+    {
+        var layer = Art("TransparentLayer", 0, 0, null, true, 0.5f);
+        layer.SetActive(false);
+        return layer;
+    }
+
+    static void Stove(GameObject game)
+    {
+        Button("stove-button-on", game, "StoveOn", 0, -0.3f, -3, null, false);
+        Art("stove-button-off", -0.3f, -3, null, false);
+        Sounds("frying");
+    }
+
+    static void Food1()
+    {
+        var food = Food<Food1>();
+        food.CupBottom = Sprites("cupbottom", 6);
+        food.CupUpper = Sprites("cupupper", 6);
+        food.Grid = Grid("cup", 6, food.gameObject, "SelectCup");
+        var cup = Box(Obj("cup", 0, 8), "Untagged", 2, 2);
+        Art("tea", 0, 0, cup).transform.localScale = new Vector3(0, 0, 1);
+        Art("cupbottom", 0, 0, cup);
+        Art("cupupper", 0, 0, cup);
+        food.ObjTeaBagCup = Art("teabagincup", 0, 0, cup, true, 0);
+        cup.AddComponent<Food1TrrigerStay>();
+        cup.With<Food1Trrigerhiting>(false);
+        cup.AddComponent<Food1TrayHit>();
+        food.ObjCupParent = cup;
+        food.ObjCattle = Box(Art("kettle", 12, 0.71f), "cattle", 2, 2);
+        Particles("pour", food.ObjCattle);
+        Particles("boil", food.ObjCattle);
+        food.ObjTeaBag = Box(Art("teabag", -2.5f, 2.5f), "teabag");
+        food.TransparentLayer = Layer();
+        Particles("cupsteam");
+        Button("btnon", food.gameObject, "CattleOn", 0, 4.3f, -2.5f, null, false);
+        Art("btnoff", 4.3f, -2.5f, null, false);
+        Box(Art("tray", -4.4f, -0.09f), "tray", 2, 2);
+    }
+
+    static void Food2()
+    {
+        var food = Food<Food2>();
+        food.JugFruit = Sprites("jugfruit", 5);
+        food.GlassShake = Sprites("glassshake", 5);
+        food.Grid = Grid("fruit", 5, food.gameObject, "SelectFruit");
+        // Two colliders: JugFree takes the first, the glass meets the second.
+        food.ObjJug = Box(Box(Art("jug", -12, 0.838f), "jug", 2, 2), "jug", 2, 2);
+        food.ObjJug.AddComponent<Rigidbody>();
+        food.ObjJug.AddComponent<JugTriger>();
+        food._refFruit = Art("fruitinjug", 0, 0, food.ObjJug);
+        Art("milk-in-jug", 0, 0, food.ObjJug, false);
+        Art("jugcap", 0, 1, food.ObjJug);
+        Obj("milkmask", 0, 0, food.ObjJug);
+        food.ObjMilk = Box(Art("milk", 12, 0.917f), "milk");
+        Particles("milkpar");
+        food.ObjGlassParent = Box(Obj("glass", 0, -8), "Untagged", 2, 2);
+        food.ObjGlassParent.AddComponent<GlassTriger>();
+        food._refGlassShake = Art("shake", 0, 0, food.ObjGlassParent);
+        Obj("glassmask", 0, 0, food.ObjGlassParent);
+        food.MixAnim = new GameObject[5];
+        food.ShakePar = new GameObject[5];
+        for (int i = 0; i < 5; i++)
+        {
+            food.MixAnim[i] = Art("mix" + (i + 1), -4.831f, 0.838f);
+            food.MixAnim[i].With<Animator>(false);
+            food.ShakePar[i] = Particles("shakepar" + (i + 1));
+        }
+        food.TransparentLayer = Layer();
+        Button("btnoff", food.gameObject, "JugOn", 0, -4.8f, -2.5f, null, false);
+        Art("btnon", -4.8f, -2.5f, null, false);
+        Sounds("blender");
+    }
+}
