@@ -50,8 +50,8 @@ static partial class Scenes
     static void Food1()
     {
         var food = Food<Food1>();
-        food.CupBottom = Sprites("cupbottom", 6);
-        food.CupUpper = Sprites("cupupper", 6);
+        food.CupBottom = Sprites("cupbottom", 6, 1);
+        food.CupUpper = Sprites("cupupper", 6, 1);
         food.Grid = Grid("cup", 6, food.gameObject, "SelectCup");
         var cup = Box(Obj("cup", 0, 8), "Untagged", 2, 2);
         Art("tea", 0, 0, cup).transform.localScale = new Vector3(0, 0, 1);
@@ -76,8 +76,8 @@ static partial class Scenes
     static void Food2()
     {
         var food = Food<Food2>();
-        food.JugFruit = Sprites("jugfruit", 5);
-        food.GlassShake = Sprites("glassshake", 5);
+        food.JugFruit = Sprites("jugfruit", 5, 1);
+        food.GlassShake = Sprites("glassshake", 5, 1);
         food.Grid = Grid("fruit", 5, food.gameObject, "SelectFruit");
         // Two colliders: JugFree takes the first, the glass meets the second.
         food.ObjJug = Box(Box(Art("jug", -12, 0.838f), "jug", 2, 2), "jug", 2, 2);

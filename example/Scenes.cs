@@ -79,7 +79,8 @@ static partial class Scenes
         return o;
     }
 
-    static Sprite[] Sprites(string name, int count) => Enumerable.Range(0, count).Select(i => new Sprite { name = name + i }).ToArray();
+    // Placeholders named NAME and their number, from first on.
+    static Sprite[] Sprites(string name, int count, int first = 0) => Enumerable.Range(first, count).Select(i => new Sprite { name = name + i }).ToArray();
 
     // One for each of the eight characters, at their numbers 1 to 8.
     static T[] Chars<T>(Func<int, T> make) where T : class => Enumerable.Range(0, 9).Select(i => i == 0 ? null : make(i)).ToArray();

@@ -50,6 +50,8 @@ namespace UnityEngine
         }
 
         internal virtual void Kill() => destroyed = true;
+
+        public override string ToString() => name + " (" + GetType().FullName + ")";
     }
 
     public class Sprite : Object { }

@@ -1,0 +1,95 @@
+using UnityEngine;
+using Xunit;
+using static Play;
+
+public class FoodTests
+{
+    static void ToFood(int n) => Start("click Play", "wait 0.1", "click bubble" + n, "wait 0.1");
+
+    static void BellCame(int score)
+    {
+        Assert.Equal(score, Score);
+        Assert.Equal(score.ToString(), Of<tk2dTextMesh>("Score").text);
+        Assert.Equal(0, Get("BellParent").transform.localPosition.y);
+        Assert.True(Of<ParticleSystem>("sceneend").isPlaying);
+    }
+
+    [Fact]
+    public void TeaIsMadeInTheChosenCupAndServedOnTheTray()
+    {
+        ToFood(1);
+        Do("wait 4.5", "click cup3", "wait 4");
+        Assert.Equal(3, PlayerPrefs.GetInt("CupType"));
+        Assert.Equal("cupbottom3", Sprite("cupbottom"));
+        Assert.True(On("btnon"));
+        Do("click btnon");
+        Assert.True(Of<ParticleSystem>("boil").isPlaying);
+        Do("wait 3.1", "drag kettle cup", "wait 2");
+        Assert.True(Of<ParticleSystem>("cupsteam").isPlaying);
+        Do("wait 6");
+        Assert.Equal(1, Get("tea").transform.localScale.x);
+        Assert.NotNull(Of<dg>("teabag"));
+        Do("drag teabag cup", "wait 1.1");
+        Assert.False(Of<SpriteRenderer>("teabag").enabled);
+        Assert.Equal(1, Of<SpriteRenderer>("teabagincup").color.a);
+        Do("drag cup tray", "wait 2");
+        BellCame(10);
+        Assert.Equal(At("tray").ToString(), At("cup").ToString());
+        var size = Get("cup").transform.localScale;
+        Do("wait 0.5");
+        Assert.Equal(size, Get("cup").transform.localScale);
+    }
+
+    [Fact]
+    public void MilkshakeIsMixedFromTheChosenFruitAndPouredIntoTheGlass()
+    {
+        ToFood(2);
+        Do("wait 2.1", "drag milk jug", "wait 1");
+        Assert.True(Of<SpriteRenderer>("milk-in-jug").enabled);
+        Do("wait 9");
+        Assert.True(On("fruit5"));
+        Do("click fruit4", "wait 4.5");
+        Assert.Equal(4, PlayerPrefs.GetInt("ShakeType"));
+        Assert.Equal("jugfruit4", Sprite("fruitinjug"));
+        Do("click btnoff");
+        Assert.True(Of<Animator>("mix4").enabled);
+        Do("wait 5.6");
+        Assert.Equal(-0.74f, At("glass").y);
+        Do("drag jug glass", "wait 1.5");
+        Assert.Equal("glassshake4", Sprite("shake"));
+        Assert.True(Of<ParticleSystem>("shakepar4").isPlaying);
+        Do("wait 8.5");
+        Assert.Equal("(4.99, 0.00, 0.00)", At("glass").ToString());
+        BellCame(10);
+    }
+
+    [Fact]
+    public void BellBringsNextWhichServesTheOrderAndBackLeavesWithoutIt()
+    {
+        ToFood(1);
+        Do("wait 4.5", "click cup5", "click BellParent", "wait 1");
+        Assert.Equal("(8.91, -1.14, 0.00)", At("next").ToString());
+        Assert.True(Of<ParticleSystem>("subpar").isPlaying && Of<AudioSource>("task4").isPlaying && Of<AudioSource>("task5").isPlaying);
+        Do("click next", "wait 1.1");
+        Assert.Equal(("Selection", 1), (Scene, GameManager.Instance.ActiveChars));
+        Do("wait 4.2");
+        Assert.Equal(("cupfront5", "cupback5"), (Sprite("food1"), Sprite("food1back")));
+
+        ToFood(2);
+        Do("click Back", "wait 2.5");
+        Assert.Equal(("Selection", 0), (Scene, GameManager.Instance.ActiveChars));
+        Assert.False(Get("food2").activeSelf);
+    }
+
+    [Fact]
+    public void DropOnTheWrongTargetOrButtonBeforeItsStepChangesNothing()
+    {
+        ToFood(1);
+        Do("click btnon", "wait 4.5", "click cup1", "wait 4", "click btnon", "wait 3.1");
+        Do("drag kettle btnon", "drag teabag cup", "wait 8");
+        Assert.Equal(0, Get("tea").transform.localScale.x);
+        Assert.NotNull(Of<dg>("kettle"));
+        Assert.True(Of<SpriteRenderer>("teabag").enabled);
+        Assert.Equal(0, Score);
+    }
+}
