@@ -106,4 +106,32 @@ static partial class Scenes
         Art("btnon", -4.8f, -2.5f, null, false);
         Sounds("blender");
     }
+
+    static void Food3()
+    {
+        var food = Food<Food3>();
+        food.FoodBtnParent = Grid("btn", 6, food.gameObject, "SelectedFood", "FoodBtnParent", -3.5f);
+        food.BurgrItem = new GameObject[7];
+        for (int i = 1; i <= 6; i++) food.BurgrItem[i] = Art("burger" + i, ButtonX(i, 6), -2);
+        food.BurgrParent = Obj("burger", 0, 8);
+        food.Grid = Grid("drink", 7, food.gameObject, "SelectedBottle");
+        food.Bottle = Sprites("bottle", 8);
+        food._refBottle = Art("bottle", 0, 0, null, false);
+        food.TransparentLayer = Layer();
+    }
+
+    static void Food4()
+    {
+        var food = Food<Food4>();
+        food.AllMeatUnbaked = Sprites("rawmeat", 8);
+        food.AllMeatbaked = Sprites("cookedmeat", 8);
+        food.Grid = Grid("meat", 7, food.gameObject, "SelectedMeat");
+        food._refMeat = Art("rawmeat", 0, 0, null, false);
+        food._refBakedMeat = Box(Art("cookedmeat", -0.3f, 0.066f, null, true, 0), "meat", 2, 2);
+        food.CookingAnim = Art("cooking", -0.3f, 0);
+        food.CookingAnim.With<Animator>(false);
+        food.TransparentLayer = Layer();
+        Stove(food.gameObject);
+        Box(Art("plate-big", 12, -0.34f), "Untagged", 2, 2).AddComponent<GlassTriger>();
+    }
 }

@@ -13,6 +13,8 @@ static partial class Scenes
         Add("Selection", Selection);
         Add("Food1", Food1);
         Add("Food2", Food2);
+        Add("Food3", Food3);
+        Add("Food4", Food4);
     }
 
     static void Add(string name, Action build) => Engine.Scenes[name] = () =>

@@ -6,11 +6,13 @@ public class FoodTests
 {
     static void ToFood(int n) => Start("click Play", "wait 0.1", "click bubble" + n, "wait 0.1");
 
-    static void BellCame(int score)
+    static void BellCame(int score) => BellCame(0, score);
+
+    static void BellCame(float bellX, int score)
     {
         Assert.Equal(score, Score);
         Assert.Equal(score.ToString(), Of<tk2dTextMesh>("Score").text);
-        Assert.Equal(0, Get("BellParent").transform.localPosition.y);
+        Assert.Equal(new Vector3(bellX, 0, 0), Get("BellParent").transform.localPosition);
         Assert.True(Of<ParticleSystem>("sceneend").isPlaying);
     }
 
@@ -91,5 +93,61 @@ public class FoodTests
         Assert.NotNull(Of<dg>("kettle"));
         Assert.True(Of<SpriteRenderer>("teabag").enabled);
         Assert.Equal(0, Score);
+    }
+
+    [Fact]
+    public void BurgerIsStackedItemByItemThenTheChosenDrinkJoinsIt()
+    {
+        ToFood(3);
+        Do("wait 4");
+        Assert.NotNull(Of<loopJumping>("btn1"));
+        for (int i = 1; i <= 6; i++)
+        {
+            Assert.True(On("btn" + i));
+            Do("click btn" + i, "wait 0.5");
+            Assert.False(On("btn" + i));
+            Assert.Null(Of<loopJumping>("btn" + i));
+            Assert.Equal(Get("burger").transform, Get("burger" + i).transform.parent);
+        }
+        Do("wait 7");
+        Assert.Equal("(4.71, 0.00, 0.00)", At("burger").ToString());
+        Assert.True(On("drink7"));
+        Do("click drink5", "wait 1.5");
+        Assert.Equal("bottle5", Sprite("bottle"));
+        Assert.Equal("(5.44, -0.27, 0.00)", At("bottle").ToString());
+        Do("wait 5");
+        Assert.False(On("drink1"));
+        BellCame(10);
+    }
+
+    [Fact]
+    public void ChosenMeatIsCookedOnTheStoveAndServedOnThePlate()
+    {
+        ToFood(4);
+        Do("wait 4.8", "click meat6", "wait 4.5");
+        Assert.Equal(6, PlayerPrefs.GetInt("MeatType"));
+        Assert.Equal("rawmeat6", Sprite("rawmeat"));
+        Assert.True(Of<SpriteRenderer>("rawmeat").enabled);
+        Do("click stove-button-on", "wait 4.5");
+        Assert.Equal(0, Of<SpriteRenderer>("rawmeat").color.a);
+        Assert.Equal(1, Of<SpriteRenderer>("cookedmeat").color.a);
+        Do("wait 1.6");
+        Assert.Equal("(4.78, -0.34, 0.00)", At("plate-big").ToString());
+        Do("drag cookedmeat plate-big", "wait 2");
+        Assert.Equal("(4.74, -0.15, 0.00)", At("cookedmeat").ToString());
+        Assert.Null(Of<dg>("cookedmeat"));
+        BellCame(-3.7f, 10);
+        Do("click next", "wait 1.1", "wait 4.2");
+        Assert.Equal("cookedmeat6", Sprite("food4"));
+    }
+
+    [Fact]
+    public void ItemButtonTappedOutOfTurnDoesNothing()
+    {
+        ToFood(3);
+        Do("wait 4", "click btn3", "click btn2", "wait 1");
+        Assert.Null(Get("burger3").transform.parent);
+        Assert.True(On("btn1"));
+        Assert.False(On("btn3"));
     }
 }
