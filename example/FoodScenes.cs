@@ -134,4 +134,50 @@ static partial class Scenes
         Stove(food.gameObject);
         Box(Art("plate-big", 12, -0.34f), "Untagged", 2, 2).AddComponent<GlassTriger>();
     }
+
+    static void Food5()
+    {
+        var food = Food<Food5>();
+        food.FoodBtnParent = Grid("btn", 6, food.gameObject, "SelectedFood", "FoodBtnParent", -3.5f);
+        // Two colliders: the oven takes the first, the tray meets the second.
+        food.PizzaParent = Box(Box(Art("pizza", 0, -8), "pizza", 2, 2), "pizza", 2, 2);
+        food.PizzaItem = new GameObject[7];
+        for (int i = 1; i <= 6; i++) food.PizzaItem[i] = Art("topping" + i, ButtonX(i, 6), -2, null, false);
+        food.Oven = Box(Obj("oven", -4.52f, 2.13f), "Untagged", 2.5f, 2.5f);
+        food.Oven.AddComponent<GlassTriger>();
+        Art("open-door", -4.52f, 2.13f);
+        Art("closed-door", -4.52f, 2.13f, null, false);
+        Sounds("ovensound");
+        Box(Art("tray", 12, -0.96f), "Untagged", 2, 2).AddComponent<GlassTriger>();
+        food.TransparentLayer = Layer();
+    }
+
+    static void Food6()
+    {
+        var food = Food<Food6>();
+        food.Grid = Grid("ketchup", 7, food.gameObject, "SelectedBottle");
+        food.Bottle = Sprites("bottle", 8);
+        food.PastaKatchup = Sprites("pastaketchup", 8);
+        food.BottlePar = new GameObject[8];
+        for (int i = 1; i <= 7; i++) food.BottlePar[i] = Particles("bottlepar" + i);
+        food.ObjJug = Box(Art("jug", -12, -0.06f), "jug");
+        food.ObjPan = Box(Art("pan", 12, 0.89f), "Untagged", 2.5f, 0.5f);
+        food.ObjPan.AddComponent<Rigidbody>();
+        food.ObjPan.AddComponent<GlassTriger>();
+        food.ObjPanWater = Art("panwater", 0, 0, food.ObjPan, true, 0);
+        // The cooked pasta sits in the pan above the pan's collider, so that the two never meet.
+        food.BakedPasta = Box(Art("cookedpasta", 0, 0.65f, food.ObjPan, true, 0), "readypasta", 1, 0.5f);
+        food.UnbakedPasta = Art("rawpasta", -12, 1.54f);
+        food.FireAnim = Art("fire", -0.14f, 0);
+        food.FireAnim.With<Animator>(false);
+        food._refBottle = Art("bottle", 0, 0, null, false);
+        var plate = Box(Art("plate-big", 16, -0.33f), "Untagged", 2, 2);
+        plate.AddComponent<Rigidbody>();
+        plate.AddComponent<GlassTriger>();
+        food._refPastaKetchup = Art("pastaketchup", 0, 0, plate, true, 0);
+        Art("pasta", 0, 0, plate, false);
+        Particles("waterpar");
+        Stove(food.gameObject);
+        food.TransparentLayer = Layer();
+    }
 }

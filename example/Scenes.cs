@@ -15,6 +15,8 @@ static partial class Scenes
         Add("Food2", Food2);
         Add("Food3", Food3);
         Add("Food4", Food4);
+        Add("Food5", Food5);
+        Add("Food6", Food6);
     }
 
     static void Add(string name, Action build) => Engine.Scenes[name] = () =>

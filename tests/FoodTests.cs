@@ -150,4 +150,51 @@ public class FoodTests
         Assert.True(On("btn1"));
         Assert.False(On("btn3"));
     }
+
+    [Fact]
+    public void PizzaIsToppedInTurnBakedInTheOvenAndServedOnTheTray()
+    {
+        ToFood(5);
+        Do("wait 4", "click btn2", "wait 0.5");
+        Assert.False(Of<SpriteRenderer>("topping2").enabled);
+        for (int i = 1; i <= 6; i++) Do("click btn" + i, "wait 0.5");
+        Assert.All(new[] { 1, 2, 3, 4, 5, 6 }, i => Assert.Equal(Get("pizza").transform, Get("topping" + i).transform.parent));
+        Do("wait 4");
+        Assert.False(On("btn6"));
+        Assert.NotNull(Of<dg>("pizza"));
+        Do("drag pizza oven", "wait 0.5");
+        Assert.Equal("(-4.52, 2.13, 0.00)", At("pizza").ToString());
+        Assert.True(Of<SpriteRenderer>("closed-door").enabled && Of<AudioSource>("ovensound").isPlaying);
+        Do("wait 5");
+        Assert.Equal("tray", Get("pizza").tag);
+        Assert.True(Of<SpriteRenderer>("open-door").enabled);
+        Do("wait 2.1", "drag pizza tray", "wait 2");
+        Assert.Equal("(-0.24, -0.87, 0.00)", At("pizza").ToString());
+        BellCame(5.03f, 10);
+    }
+
+    [Fact]
+    public void PastaIsBoiledInThePanAndServedWithTheChosenKetchup()
+    {
+        ToFood(6);
+        Do("wait 1.5", "drag jug stove-button-on", "wait 3");
+        Assert.Equal(0, Of<SpriteRenderer>("panwater").color.a);
+        Do("drag jug pan", "wait 6");
+        Assert.Equal(1, Of<SpriteRenderer>("panwater").color.a);
+        Do("wait 2");
+        Assert.Equal("(-0.14, 1.54, 0.00)", At("rawpasta").ToString());
+        Do("click stove-button-on", "wait 8");
+        Assert.True(Of<SpriteRenderer>("cookedpasta").color.a > 0.5f);
+        Assert.Equal("(4.73, -0.33, 0.00)", At("plate-big").ToString());
+        Do("drag cookedpasta plate-big", "wait 0.5");
+        Assert.True(Of<SpriteRenderer>("pasta").enabled);
+        Assert.False(Of<SpriteRenderer>("cookedpasta").enabled);
+        Do("wait 4.8", "click ketchup2", "wait 14.5");
+        Assert.Equal(2, PlayerPrefs.GetInt("LayerType"));
+        Assert.Equal("pastaketchup2", Sprite("pastaketchup"));
+        Assert.True(Of<SpriteRenderer>("pastaketchup").color.a > 0.9f);
+        BellCame(-4.61f, 10);
+        Do("click next", "wait 1.1", "wait 4.2");
+        Assert.Equal("pastaketchup2", Sprite("food6top"));
+    }
 }
