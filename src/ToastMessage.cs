@@ -11,7 +11,6 @@ public class ToastMessage : MonoBehaviour
     public void ShowToastMessage(string message)
     {
         GetComponent<tk2dTextMesh>().text = message;
-        print("toast::" + message);
         Invoke("HideToastMessage", 2f);
     }
     void HideToastMessage()
