@@ -115,13 +115,12 @@ namespace UnityEngine
             gameObject.components.Remove(this);
         }
 
-        internal Component CopyTo(GameObject owner)
+        internal void CopyTo(GameObject owner)
         {
             var c = (Component)MemberwiseClone();
             c.gameObject = owner;
             if (c is MonoBehaviour b) b.started = false;
             owner.components.Add(c);
-            return c;
         }
     }
 
