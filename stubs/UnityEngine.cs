@@ -338,10 +338,8 @@ namespace UnityEngine
 
         public static void Reset()
         {
-            foreach (var o in Objects.ToList()) o.Kill();
-            routines.Clear();
+            Unload();
             doomed.Clear();
-            contacts.Clear();
             PlayerPrefs.ints.Clear();
             pending = null;
             time = 0;
@@ -354,11 +352,17 @@ namespace UnityEngine
             else Console.WriteLine("no scene named \"" + name + "\"");
         }
 
-        static void Load()
+        // Every object of the scene goes, and with them their coroutines and contacts.
+        static void Unload()
         {
             foreach (var o in Objects.ToList()) o.Kill();
             routines.Clear();
             contacts.Clear();
+        }
+
+        static void Load()
+        {
+            Unload();
             Application.loadedLevelName = pending;
             pending = null;
             Scenes[Application.loadedLevelName]();
