@@ -53,14 +53,13 @@ static partial class Scenes
         food.CupBottom = Sprites("cupbottom", 6, 1);
         food.CupUpper = Sprites("cupupper", 6, 1);
         food.Grid = Grid("cup", 6, food.gameObject, "SelectCup");
-        var cup = Box(Obj("cup", 0, 8), "Untagged", 2, 2);
+        var cup = Box(Obj("cup", 0, 8), "tray", 2, 2);
         Art("tea", 0, 0, cup).transform.localScale = new Vector3(0, 0, 1);
         Art("cupbottom", 0, 0, cup);
         Art("cupupper", 0, 0, cup);
         food.ObjTeaBagCup = Art("teabagincup", 0, 0, cup, true, 0);
         cup.AddComponent<Food1TrrigerStay>();
         cup.With<Food1Trrigerhiting>(false);
-        cup.AddComponent<Food1TrayHit>();
         food.ObjCupParent = cup;
         food.ObjCattle = Box(Art("kettle", 12, 0.71f), "cattle", 2, 2);
         Particles("pour", food.ObjCattle);
@@ -70,7 +69,10 @@ static partial class Scenes
         Particles("cupsteam");
         Button("btnon", food.gameObject, "CattleOn", 0, 4.3f, -2.5f, null, false);
         Art("btnoff", 4.3f, -2.5f, null, false);
-        Box(Art("tray", -4.4f, -0.09f), "tray", 2, 2);
+        // The tray takes the ready cup, tagged "tray", as `other`.
+        var tray = Box(Art("tray", -4.4f, -0.09f), "Untagged", 2, 2);
+        tray.AddComponent<Food1TrayHit>();
+        tray.AddComponent<Food1Trrigerhiting>();
     }
 
     static void Food2()

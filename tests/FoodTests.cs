@@ -37,9 +37,10 @@ public class FoodTests
         Do("drag cup tray", "wait 2");
         BellCame(10);
         Assert.Equal(At("tray").ToString(), At("cup").ToString());
-        var size = Get("cup").transform.localScale;
-        Do("wait 0.5");
-        Assert.Equal(size, Get("cup").transform.localScale);
+        Assert.Null(Of<dg>("cup"));
+        Assert.Equal(new Vector3(1, 1, 1), Get("cup").transform.localScale);
+        Do("drag cup btnon", "wait 1", "drag cup tray", "wait 2");
+        Assert.Equal(10, Score);
     }
 
     [Fact]
