@@ -45,11 +45,13 @@ public static class Program
         return null;
     }
 
-    // What a finger on the object does: it is let go there.
+    // What a finger on the object does: it is let go there, on the button covering the object if one does (a lock).
     static void Tap(GameObject thing)
     {
         if (thing == null) return;
-        thing.SendMessage("OnMouseUp");
+        var cover = Enumerable.Range(0, thing.transform.childCount).Select(i => thing.transform.GetChild(i).gameObject)
+            .FirstOrDefault(c => c.activeInHierarchy && c.GetComponent<tk2dButton>() != null && c.transform.position.Equals(thing.transform.position));
+        (cover ?? thing).SendMessage("OnMouseUp");
         Engine.Frame();
     }
 

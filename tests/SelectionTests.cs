@@ -36,8 +36,12 @@ public class SelectionTests
         Start("click Play", "wait 0.1", "click bubble2", "wait 0.1");
         Assert.Equal(("Food2", 2), (Scene, GameManager.Instance.ActiveChars));
         Start("click Play", "wait 0.1", "click bubble7", "wait 0.1");
+        Assert.Equal("Selection", Scene);
+        Assert.True(Get("ScorePopUp").activeSelf);
+        ScoreHandling.instance.AddScore(60, Get("Score").transform);
+        Do("click unlock", "click lock8", "click unlock", "click bubble7", "wait 0.1");
         Assert.Equal(("Food1", 7), (Scene, GameManager.Instance.ActiveChars));
-        Start("click Play", "wait 0.1", "click bubble8", "wait 0.1");
+        Do("click Back", "wait 0.1", "click bubble8", "wait 0.1");
         Assert.Equal(("Food2", 8), (Scene, GameManager.Instance.ActiveChars));
         Start("click Play", "wait 0.1");
         GameManager.Instance.ActiveChars = 3;
