@@ -80,6 +80,7 @@ public class Food4 : MonoBehaviour {
 	IEnumerator StoveOn()
 	{
 		iTween.Stop(GameObject.Find ("stove-button-on"));
+		GameObject.Find ("stove-button-on").GetComponent<tk2dButton> ().enabled = false;
 		CookingAnim.GetComponent<Animator> ().enabled = true;
 		GameObject.Find ("frying").GetComponent<AudioSource> ().Play ();
 		yield return new WaitForSeconds (0.5f);
@@ -87,7 +88,6 @@ public class Food4 : MonoBehaviour {
 		_refMeat.transform.GetComponent<SpriteRenderer> ().DOFade (0f, 4f);
 		yield return new WaitForSeconds (4f);
 		GameObject.Find ("stove-button-on").GetComponent<SpriteRenderer> ().enabled = false;
-		GameObject.Find ("stove-button-on").GetComponent<tk2dButton> ().enabled = false;
 		GameObject.Find ("stove-button-off").GetComponent<SpriteRenderer> ().enabled = true;
 		Invoke ("ResetStove", 0.5f);
 	}

@@ -91,6 +91,7 @@ public class Food6 : MonoBehaviour
     IEnumerator StoveOn()
     {
         iTween.Stop(GameObject.Find("stove-button-on"));
+        GameObject.Find("stove-button-on").GetComponent<tk2dButton>().enabled = false;
         FireAnim.GetComponent<Animator>().enabled = true;
         GameObject.Find("frying").GetComponent<AudioSource>().Play(); 
         yield return new WaitForSeconds(1f);
@@ -102,7 +103,6 @@ public class Food6 : MonoBehaviour
        
 
         GameObject.Find("stove-button-on").GetComponent<SpriteRenderer>().enabled = false;
-        GameObject.Find("stove-button-on").GetComponent<tk2dButton>().enabled = false;
         GameObject.Find("stove-button-off").GetComponent<SpriteRenderer>().enabled = true;
 
         Invoke("ResetStove", 0.5f);

@@ -129,7 +129,7 @@ public class FoodTests
         Assert.Equal(6, PlayerPrefs.GetInt("MeatType"));
         Assert.Equal("rawmeat6", Sprite("rawmeat"));
         Assert.True(Of<SpriteRenderer>("rawmeat").enabled);
-        Do("click stove-button-on", "wait 4.5");
+        Do("click stove-button-on", "wait 1", "click stove-button-on", "wait 3.5");
         Assert.Equal(0, Of<SpriteRenderer>("rawmeat").color.a);
         Assert.Equal(1, Of<SpriteRenderer>("cookedmeat").color.a);
         Do("wait 1.6");
@@ -184,12 +184,13 @@ public class FoodTests
         Assert.Equal(1, Of<SpriteRenderer>("panwater").color.a);
         Do("wait 2");
         Assert.Equal("(-0.14, 1.54, 0.00)", At("rawpasta").ToString());
-        Do("click stove-button-on", "wait 8");
+        Do("click stove-button-on", "wait 1", "click stove-button-on", "wait 7");
         Assert.True(Of<SpriteRenderer>("cookedpasta").color.a > 0.5f);
         Assert.Equal("(4.73, -0.33, 0.00)", At("plate-big").ToString());
         Do("drag cookedpasta plate-big", "wait 0.5");
         Assert.True(Of<SpriteRenderer>("pasta").enabled);
         Assert.False(Of<SpriteRenderer>("cookedpasta").enabled);
+        Assert.Null(Of<dg>("cookedpasta"));
         Do("wait 4.8", "click ketchup2", "wait 14.5");
         Assert.Equal(2, PlayerPrefs.GetInt("LayerType"));
         Assert.Equal("pastaketchup2", Sprite("pastaketchup"));
