@@ -53,7 +53,7 @@ public class Food1Trrigerhiting : MonoBehaviour
     public void endscene()
     {
 
-        iTween.MoveTo(GameObject.Find("next"), iTween.Hash("x", 891 / 100f, "y", -114 / 100f, "time", 1.0f, "easetype", iTween.EaseType.easeOutBounce, "oncomplete", "NextEffect", "oncompletetarget", gameObject));
+        iTween.MoveTo(GameObject.Find("next"), iTween.Hash("x", 8.91f, "y", -1.14f, "time", 1.0f, "easetype", iTween.EaseType.easeOutBounce, "oncomplete", "NextEffect", "oncompletetarget", gameObject));
 
         GameObject.Find("subpar").GetComponent<ParticleSystem>().Play();
         GameObject.Find("task5").GetComponent<AudioSource>().Play();
