@@ -23,7 +23,7 @@ public class GlassTriger : MonoBehaviour {
                 Destroy(other.gameObject.GetComponent<dg>());
                 Destroy(other.gameObject.GetComponent<BoxCollider>());
                 other.gameObject.GetComponent<SpriteRenderer>().sortingOrder = 5;
-                other.transform.localPosition = new Vector3(-1.78f, 1.58f, 0f); ;
+                other.transform.localPosition = new Vector3(-1.78f, 1.58f, 0f);
                 iTween.RotateTo(other.gameObject, iTween.Hash("z", -20f, "time", 1f, "easetype", iTween.EaseType.linear,
               "oncomplete", string.Empty, "oncompletetarget", this.gameObject));
 

@@ -23,7 +23,7 @@ public class JugTriger : MonoBehaviour {
             Destroy(other.gameObject.GetComponent<dg>());
             Destroy(other.gameObject.GetComponent<BoxCollider>());
             other.gameObject.GetComponent<SpriteRenderer>().sortingOrder = 0;
-            other.transform.localPosition = new Vector3(-3.59f, 2.39f, 0f); ;
+            other.transform.localPosition = new Vector3(-3.59f, 2.39f, 0f);
             iTween.RotateTo(other.gameObject, iTween.Hash("z", 80f, "time", 1f, "easetype", iTween.EaseType.linear,
           "oncomplete", string.Empty, "oncompletetarget", this.gameObject));
               GameObject.Find("milk-in-jug").GetComponent<SpriteRenderer>().enabled = true;
