@@ -26,7 +26,7 @@ public class Food4 : MonoBehaviour {
 
 	public int ActiveFoodItem;
 
-	#region  Awake
+	#region  Start
 	void Start()
 	{
 		instance = this;

@@ -22,7 +22,7 @@ using UnityEngine.SceneManagement;
 
 	public GameObject TransparentLayer;
 
-	#region  Awake
+	#region  Start
 		void Start()
 		{
 			instance = this;			
